@@ -100,13 +100,13 @@ public class Scratch : MonoBehaviour {
                 if (touch.phase == TouchPhase.Began)
                 {
                     isMoving = true;
+                    signTouch = touch;
                     CalculateSign();
                     float deltaMagnitude = touch.deltaPosition.magnitude;
                     // Swipe speed in pixels per second. For example, 10 px in 0.02 s gives 500,
                     // and moveSpeed becomes 2.5.
                     spd = deltaMagnitude / Time.deltaTime;
                     moveSpeed = spd * 0.005f;
-                    signTouch = touch;
                     AudioListener.pause = true;
                 }
 

@@ -26,11 +26,11 @@ public class SongEffect : MonoBehaviour {
             if (touch.phase == TouchPhase.Began)
             {
                 isMoving = true;
+                signTouch = touch;
                 CalculateSign();
                 float deltaMagnitude = touch.deltaPosition.magnitude;
                 spd = deltaMagnitude / Time.deltaTime;
                 moveSpeed = spd * 0.005f;
-                signTouch = touch;
             }
             
             else if (touch.phase == TouchPhase.Stationary)
