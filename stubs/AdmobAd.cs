@@ -19,6 +19,7 @@ public class AdmobAd {
 }
 
 public static class AdmobAdAgent {
+#pragma warning disable CS0067 // raised by name, in Raise
     public static event Action OnReceiveAd;
     public static event Action<string> OnFailedToReceiveAd;
     public static event Action OnPresentScreen;
