@@ -51,7 +51,7 @@ public static class AdmobAdAgent {
     public static bool Raise(string eventName, string message)
     {
         FieldInfo field = typeof(AdmobAdAgent).GetField(eventName, BindingFlags.Static | BindingFlags.NonPublic);
-        if (field == null || !typeof(Delegate).IsAssignableFrom(field.FieldType))
+        if (field == null)
             return false;
         Delegate handler = (Delegate)field.GetValue(null);
         handler?.DynamicInvoke(field.FieldType == typeof(Action<string>) ? new object[] { message } : null);
