@@ -97,7 +97,7 @@ public class Scratch : MonoBehaviour {
             // carries on.
             if (Input.touches.Length == 1)
             {
-                if (touch.phase == TouchPhase.Began)
+                if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved)
                 {
                     isMoving = true;
                     signTouch = touch;

@@ -23,7 +23,7 @@ public class SongEffect : MonoBehaviour {
         // state.
         foreach (Touch touch in Input.touches)
         {
-            if (touch.phase == TouchPhase.Began)
+            if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved)
             {
                 isMoving = true;
                 signTouch = touch;

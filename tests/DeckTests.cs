@@ -78,6 +78,8 @@ public class DeckTests {
         Assert.True(AudioListener.pause);
         host.Run("touch Stationary 700 300 0 0");
         Assert.Equal((0, 0f, true), (Deck.sign, Deck.moveSpeed, AudioListener.pause));
+        host.Run("touch Moved 700 290 0 -10");
+        Assert.Equal(-20, host.objects["Deck"].transform.angle, 3);
         host.Run("touch Ended 700 300 0 0");
         Assert.Equal((1, 1f, false), (Deck.sign, Deck.moveSpeed, AudioListener.pause));
         host.Run("touch Began 100 300 0 -10 Began 100 300 0 -10");
@@ -92,6 +94,8 @@ public class DeckTests {
         Assert.Equal(2.5, Loop.pitch, 3);
         host.Run("touch Stationary 700 300 0 0");
         Assert.Equal(0, Loop.pitch, 3);
+        host.Run("touch Moved 700 300 0 10");
+        Assert.Equal(-2.5, Loop.pitch, 3);
         host.Run("touch Ended 700 300 0 0");
         Assert.Equal((1f, 1f), (Loop.pitch, Loop.volume));
     }
