@@ -136,16 +136,16 @@ public class Scratch : MonoBehaviour {
     }
 
     /// <summary>
-    /// delX is position.y plus deltaPosition.y, so the test depends only on vertical movement.
+    /// movedY is position.y plus deltaPosition.y, so the test depends only on vertical movement.
     /// Moving down or not at all gives 1 on the right half and -1 on the left; moving up flips
     /// both.
     /// </summary>
     void CalculateSign()
     {
-        float delX = signTouch.position.y + signTouch.deltaPosition.y;
+        float movedY = signTouch.position.y + signTouch.deltaPosition.y;
         if (signTouch.position.x - Screen.width / 2 > 0)
         {
-            if (signTouch.position.y >= delX)
+            if (signTouch.position.y >= movedY)
             {
                 sign = 1;
             }
@@ -156,7 +156,7 @@ public class Scratch : MonoBehaviour {
         }
         else
         {
-            if (signTouch.position.y >= delX)
+            if (signTouch.position.y >= movedY)
             {
                 sign = -1;
             }

@@ -55,10 +55,10 @@ public class SongEffect : MonoBehaviour {
     /// </summary>
     void CalculateSign()
     {
-        float delX = signTouch.position.y + signTouch.deltaPosition.y;
+        float movedY = signTouch.position.y + signTouch.deltaPosition.y;
         if (signTouch.position.x - Screen.width / 2 > 0)
         {
-            if (signTouch.position.y >= delX)
+            if (signTouch.position.y >= movedY)
             {
                 sign = 1;
             }
@@ -69,7 +69,7 @@ public class SongEffect : MonoBehaviour {
         }
         else
         {
-            if (signTouch.position.y >= delX)
+            if (signTouch.position.y >= movedY)
             {
                 sign = -1;
             }
